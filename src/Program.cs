@@ -21,10 +21,10 @@ namespace StartHidden
                 {
                     for (int i = 1; i < numArgs; i++)
                     {
-                        // Each argument gets a leading space, so "a b" becomes " a b". Quotes
-                        // removed during parsing are not restored, so an argument containing
-                        // spaces reaches the program as several arguments.
-                        passArgs = passArgs + " " + args[i];
+                        // Each argument gets a leading space, so "a b" becomes " a b". An argument
+                        // containing spaces is put back inside double quotes, so it reaches the
+                        // program whole.
+                        passArgs = passArgs + " " + (args[i].Contains(" ") ? "\"" + args[i] + "\"" : args[i]);
                     }
                 }
             } 

@@ -18,14 +18,14 @@ usage() {
 start() { # StartHidden does not wait for the program, so the files are polled for
     local d made
     d=$(mktemp -d)
-    (cd "$d" && mono "$exe" touch "$d/a" "$d/c") || return 1
+    (cd "$d" && mono "$exe" touch "$d/a b" "$d/c") || return 1
     for _ in $(seq 50); do
         [ "$(ls "$d" | wc -l)" -ge 2 ] && break
         sleep 0.1
     done
     made=$(ls "$d")
     rm -rf "$d"
-    [ "$made" = "$(printf 'a\nc')" ]
+    [ "$made" = "$(printf 'a b\nc')" ]
 }
 
 error() {
