@@ -50,6 +50,7 @@ namespace StartHidden
             catch (Exception ex)
             {
                 Console.Write("Error running command: \n" + ex);
+                Environment.ExitCode = 1;
             }
         }
 
